@@ -286,8 +286,8 @@ namespace JalviRio.ZalveRex.TunerGenius.Client
 
 							if (AuthRequired) {
 								SendMessage ("auth " + AuthCode);
-								var data = ReceiveMessage ();
-								if (data.Command != "auth" || data.Data != "OK") {
+								var auth = ReceiveMessage ();
+								if (auth.Command != "auth" || auth.Data != "OK") {
 									Status.Error = " AUTH\nFAILED";
 									Status.Operate = true;
 									Status.Status = ConnectStatus.Connected;
@@ -1191,10 +1191,12 @@ namespace JalviRio.ZalveRex.TunerGenius.Client
 			{
 				Worker.CancelAsync();
 				OnStatusUpdated = null;
-				// Busy-waits until the worker clears Worker on exit. OnStatusUpdated is detached
+				// Waits until the worker clears Worker on exit; the sleep makes each pass read Worker
+				// again, so the JIT cannot hoist the read out of the loop. OnStatusUpdated is detached
 				// first, so no UI update runs while the wait is in progress.
 				while (Worker != null)
 				{
+					Thread.Sleep(10);
 				}
 				try
 				{
