@@ -44,10 +44,8 @@ class Program
 			device.Disconnect();
 			return 1;
 		}
-		// The name, serial and network settings come with the first replies after connecting; the
-		// reads below wait until those and the next status are in, so that no reply is left pending.
-		for (int i = 0; i < 50 && device.IfConfig.Address == null; i++) Thread.Sleep(100);
-		Thread.Sleep(500);
+		// The name, serial and network settings are read before OnConnected; the status follows.
+		for (int i = 0; i < 50 && device.Status.SWR == 0; i++) Thread.Sleep(100);
 
 		var status = device.Status;
 		Console.WriteLine($"Device:   {device.Name}, serial {device.SerialNumber}, firmware {device.Version}{(device.Is3Way ? ", 3-way" : "")}");

@@ -47,13 +47,13 @@ namespace TunerGenius.Tests
 			using (var tuner = new StandInDevice(new StandInOptions { Serial = "CONN-0001", Nickname = "Shack Tuner", Is3Way = true }))
 			{
 				var device = tuner.Device;
-				Assert.True(device.Connected);
 				Assert.Equal("Shack Tuner", device.Name);
 				Assert.Equal("CONN-0001", device.SerialNumber);
 				Assert.True(device.Is3Way);
 				Assert.Equal(new Version(1, 0, 0), device.Version);
 				Assert.False(device.IfConfig.DHCP);
 				Assert.Equal("255.0.0.0", device.IfConfig.NetMask);
+				StandInDevice.WaitFor(() => device.Status.SWR != 0);
 				Assert.Equal(Bands.Band_20m, device.Status.BandA);
 				Assert.Equal(BandSource.FLEX, device.Status.ModeA);
 				Assert.Equal(14.074m, device.Status.FreqA);
@@ -256,9 +256,8 @@ namespace TunerGenius.Tests
 		[Fact]
 		public void IncompatibleFirmware_AsksForAnUpgrade()
 		{
-			using (var tuner = new StandInDevice(new StandInOptions { Version = "2.1.0" }, waitReady: false))
+			using (var tuner = new StandInDevice(new StandInOptions { Version = "2.1.0" }))
 			{
-				StandInDevice.WaitFor(() => tuner.Device.Connected);
 				Assert.Equal(" UPGRADE\nFIRMWARE", tuner.Device.Status.Error);
 				Assert.True(tuner.Device.Status.Operate);
 				Assert.False(tuner.Device.IsCompatable);
@@ -269,9 +268,8 @@ namespace TunerGenius.Tests
 		public void AuthCode_WrongFails_RightConnects()
 		{
 			var options = new StandInOptions { Code = "1234", Serial = "AUTH-0001" };
-			using (var wrong = new StandInDevice(options, "9999", waitReady: false))
+			using (var wrong = new StandInDevice(options, "9999"))
 			{
-				StandInDevice.WaitFor(() => wrong.Device.Connected);
 				Assert.Equal(" AUTH\nFAILED", wrong.Device.Status.Error);
 				Assert.Null(wrong.Device.SerialNumber);
 			}

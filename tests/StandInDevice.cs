@@ -14,7 +14,7 @@ namespace TunerGenius.Tests
 		public StandIn StandIn { get; }
 		public Device Device { get; }
 
-		public StandInDevice(StandInOptions options = null, string code = null, bool waitReady = true)
+		public StandInDevice(StandInOptions options = null, string code = null)
 		{
 			options = options ?? new StandInOptions();
 			options.Port = 0;
@@ -22,10 +22,7 @@ namespace TunerGenius.Tests
 			StandIn.Start();
 			Device = new Device("Device", "127.0.0.1", StandIn.Port, code);
 			Device.Connect();
-			// Ready once the info and ifconf replies and the first status after them are in, so
-			// that no reply is left pending for the calls of the test.
-			if (waitReady)
-				WaitFor(() => Device.IfConfig.Address != null && Device.Status.SWR != 0);
+			WaitFor(() => Device.Connected);
 		}
 
 		public static void WaitFor(Func<bool> condition, int seconds = 10)

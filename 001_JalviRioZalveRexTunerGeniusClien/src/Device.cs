@@ -301,10 +301,12 @@ namespace JalviRio.ZalveRex.TunerGenius.Client
 								}
 							}
 
-							// These two only send their requests. The replies arrive later through
-							// the read branch and are handled by ProcessStatus.
+							// Their replies are read here, before Connected is reported, so that no
+							// reply is left pending for the public calls that follow OnConnected.
 							GetInfo();
+							ProcessStatus(ReceiveMessage());
 							GetIfConfig();
+							ProcessStatus(ReceiveMessage());
 
 							Status.Status = ConnectStatus.Connected;
 

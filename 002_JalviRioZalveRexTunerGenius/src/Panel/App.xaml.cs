@@ -42,7 +42,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel
             var options = new Mono.Options.OptionSet
             {
                 { "s=", "Serial number",         s => { App.SerialNumber = s; App.AutoConnect = true; } },
-                { "d=", "Debug",                 d => { Client.Logger.FileName = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\BRATALIN Signature\\Tuner Genius\\Debug.txt"; try { System.IO.File.Delete(Client.Logger.FileName); } catch { } Client.Device.DEBUG = d == "F" ? DebugLevel.Write : DebugLevel.None; } },
+                { "d=", "Debug",                 d => { Client.Logger.FileName = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\BRATALIN Signature\\Tuner Genius\\Debug.txt"; try { System.IO.File.Delete(Client.Logger.FileName); } catch { } Client.Device.DEBUG = d == "F" ? DebugLevel.Full : DebugLevel.None; } },
             };
             // Parsed after the registry read, so -s overrides the stored serial number and turns
             // auto-connect on. -d always deletes the old log file; only the value "F" turns debug

@@ -10,15 +10,15 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel
     public partial class DeviceAddEdit : Window
     {
         #region "Public Properties"
-        public Device Device { get; set; }
+        public Classes.Device Device { get; set; }
         #endregion
 
         #region "Constructors"
-        public DeviceAddEdit(Device device)
+        public DeviceAddEdit(Classes.Device device = null)
         {
             // Editing works on a copy, so closing with X leaves the caller's device untouched; new
             // entries start at port 9010.
-            Device = device == null ? new Device { Port = 9010 } : new Device { Name = device.Name, Address = device.Address, Port = device.Port, Code = device.Code };
+            Device = device == null ? new Classes.Device { Port = 9010 } : new Classes.Device { Name = device.Name, Address = device.Address, Port = device.Port, Code = device.Code };
             this.InitializeComponent();
             this.Title = device == null ? "Add a new device" : "Edit device";
             this.DataContext = Device;

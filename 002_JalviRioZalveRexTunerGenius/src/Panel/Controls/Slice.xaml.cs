@@ -7,7 +7,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using JalviRio.ZalveRex.TunerGenius.Client;
-using JalviRio.ZalveRex.TunerGenius.Utility;
 
 namespace JalviRio.ZalveRex.TunerGenius.Panel.Controls
 {
@@ -82,8 +81,8 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel.Controls
                     byp = status.BypassA;
                     bypRx = status.BypassRxA;
                     antena = status.AntA;
-                    // Channel A treats any nonzero AG as assigned, while B requires
-                    // AgType.Assigned exactly.
+                    // Channel A treats any nonzero AG as assigned, while B has an antenna
+                    // switch only on the two-radio model, AgType.AG_8x2.
                     isAg = status.AG != 0;
 
                     break;
@@ -98,7 +97,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel.Controls
                     byp = status.BypassB;
                     bypRx = status.BypassRxB;
                     antena = status.AntB;
-                    isAg = status.AG == AgType.Assigned;
+                    isAg = status.AG == AgType.AG_8x2;
 
                     break;
             }
@@ -112,10 +111,10 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel.Controls
 
             switch (bndSource)
             {
-                case BandSource.Disabled:
+                case BandSource.AUTO:
                     this.sourceName.Content = "RF SENSE";
                     break;
-                case BandSource.Flex:
+                case BandSource.FLEX:
                     this.sourceName.Content = flex;
                     break;
                 default:
