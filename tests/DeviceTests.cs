@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -61,6 +62,22 @@ namespace TunerGenius.Tests
 				Assert.Equal(40, device.Status.RelayL);
 				Assert.True(device.Status.Operate);
 				Assert.True(string.IsNullOrEmpty(device.Status.Error));
+			}
+		}
+
+		[Fact]
+		public void Connect_ToAHostThatCannotBeResolved_Reconnects()
+		{
+			// A label over 63 characters fails in the local resolver, so no query leaves the machine.
+			var device = new Device("Device", new string('x', 64) + ".invalid", 9010);
+			device.Connect();
+			try
+			{
+				StandInDevice.WaitFor(() => device.Status.Status == ConnectStatus.Reconnecting);
+			}
+			finally
+			{
+				device.Disconnect();
 			}
 		}
 
@@ -251,6 +268,47 @@ namespace TunerGenius.Tests
 			disconnect.Start();
 			Assert.True(disconnect.Join(5000), "Disconnect did not return within 5 s");
 			tuner.StandIn.Dispose();
+		}
+
+		// Runs what is posted to it only when asked, as a UI thread runs it after the current handler.
+		private sealed class PostedCalls : SynchronizationContext
+		{
+			private readonly ConcurrentQueue<Action> calls = new ConcurrentQueue<Action>();
+			public override void Post(SendOrPostCallback d, object state) => calls.Enqueue(() => d(state));
+			public void Run()
+			{
+				while (calls.TryDequeue(out var call))
+					call();
+			}
+		}
+
+		[Fact]
+		public void Connect_RightAfterDisconnect_KeepsFollowingTheStatus()
+		{
+			var ui = new PostedCalls();
+			SynchronizationContext.SetSynchronizationContext(ui);
+			try
+			{
+				using (var tuner = new StandInDevice())
+				{
+					var device = tuner.Device;
+					device.Disconnect();
+					device.Connect();
+					// The first worker's completion runs only now, after the new Connect.
+					ui.Run();
+
+					var other = new Device("Other", "127.0.0.1", tuner.StandIn.Port);
+					other.Connect();
+					StandInDevice.WaitFor(() => other.Connected);
+					Assert.True(other.SetOperate(false).IsValid);
+					other.Disconnect();
+					StandInDevice.WaitFor(() => !device.Status.Operate);
+				}
+			}
+			finally
+			{
+				SynchronizationContext.SetSynchronizationContext(null);
+			}
 		}
 
 		[Fact]

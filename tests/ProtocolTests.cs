@@ -28,6 +28,7 @@ namespace TunerGenius.Tests
 		[InlineData("TUNER ip=127.0.0.1 v=1.0.0 serial=AB-1 nickname=empty", "TUNER", true)]
 		[InlineData("TUNER ip=127.0.0.1 v=1.0.0 serial=AB-1 nickname=Shack_Tuner", "Shack Tuner", true)]
 		[InlineData("TUNER ip=127.0.0.1 v=1.1.0 serial=AB-1 nickname=Shack", "Shack", false)]
+		[InlineData("TUNER ip=127.0.0.1 serial=AB-1 nickname=Shack", "Shack", false)]
 		public void DeviceInfo_ParsesTheDiscoveryReply(string reply, string name, bool compatible)
 		{
 			var info = new DeviceInfo(Encoding.UTF8.GetBytes(reply), new IPEndPoint(IPAddress.Loopback, 4000));

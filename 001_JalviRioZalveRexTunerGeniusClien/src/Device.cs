@@ -53,20 +53,20 @@ namespace JalviRio.ZalveRex.TunerGenius.Client
 
 								// Create UDP client
 								var client = new UdpClient();
-								client.Client.ReceiveTimeout = 5000;
-								client.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-								// Port 9010 is bound with ReuseAddress, so that each interface
-								// pass and other listeners can share it. The bind is to Any, so
-								// every pass hears broadcasts from all interfaces.
-								client.Client.Bind(new IPEndPoint(IPAddress.Any, 9010));
 								try
 								{
+									client.Client.ReceiveTimeout = timeout;
+									client.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+									// Port 9010 is bound with ReuseAddress, so that each interface
+									// pass and other listeners can share it. The bind is to Any, so
+									// every pass hears broadcasts from all interfaces.
+									client.Client.Bind(new IPEndPoint(IPAddress.Any, 9010));
 
 									var start = DateTime.Now;
-									// Listens for up to 3 seconds per address. The 5-second
+									// Listens for up to timeout milliseconds per address. The
 									// receive timeout throws and ends the pass early when nothing
 									// arrives.
-									while ((DateTime.Now - start).TotalSeconds < 3)
+									while ((DateTime.Now - start).TotalMilliseconds < timeout)
 									{
 
 										// Receive data from device
@@ -163,7 +163,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Client
 		private TcpClient Client { get; set; }
 		private StreamReader Reader { get; set; }
 		private BackgroundWorker Worker { get; set; }
-		private Object Lock { get; set; }
+		private Object Lock { get; set; } = new object();
 		private int SequenceNumber { get; set; }
 
 		#endregion
@@ -228,11 +228,6 @@ namespace JalviRio.ZalveRex.TunerGenius.Client
 		private void Worker_DoWork(object sender, DoWorkEventArgs e)
 		{
 
-			// Lock communication resources
-			Lock = new object();
-
-			// Get endpoint
-			Endpoint = new IPEndPoint(Dns.GetHostAddresses(Address).FirstOrDefault(), Port);
 			// Main loop: it connects or reconnects when needed, then either polls "status" or
 			// drains pending input. All socket use happens under Lock so that the public calls
 			// cannot interleave their request/reply pairs with the polling.
@@ -261,6 +256,9 @@ namespace JalviRio.ZalveRex.TunerGenius.Client
 
 						try
 						{
+
+							// Get endpoint; a name that cannot be resolved is retried like an unreachable device
+							Endpoint = new IPEndPoint(Dns.GetHostAddresses(Address).FirstOrDefault(), Port);
 
 							// Initialize connection
 							InitializeConnection();
@@ -720,7 +718,9 @@ namespace JalviRio.ZalveRex.TunerGenius.Client
 			
 		private void Worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
-			Worker = null;
+			// A Connect right after Disconnect may already have started the next worker.
+			if (Worker == sender)
+				Worker = null;
 		}
 
 		public void GetInfo()

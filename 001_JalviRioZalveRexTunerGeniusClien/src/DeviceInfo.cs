@@ -53,9 +53,9 @@ namespace JalviRio.ZalveRex.TunerGenius.Client
         {
             // Compares against this assembly's own version, so a client built at 1.2.3 only
             // matches devices reporting 1.2.3; the revision part is ignored. If the discovery
-            // reply had no parsable version, Version is null and this throws.
+            // reply had no parsable version, Version is null and the device is incompatible.
             Version my = Assembly.GetExecutingAssembly().GetName().Version;
-            return (Version.Major == my.Major && Version.Minor == my.Minor && Version.Build == my.Build);
+            return (Version != null && Version.Major == my.Major && Version.Minor == my.Minor && Version.Build == my.Build);
         }
 
         // Returns true if the device has not been seen for some time
