@@ -67,7 +67,10 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel
                     Console.WriteLine(THR.ThreadState);
                     Console.WriteLine(ex.ExceptionState);
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    this.Dispatcher.Invoke(new Action(() => MessageBox.Show(App.ExtractException(ex), "Discovery", MessageBoxButton.OK, MessageBoxImage.Error)));
+                }
             }));
             THR.Start();
 
@@ -91,13 +94,13 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel
         }
 
         /// <summary>
-        /// Comparisons are strict, so a point on a left or top edge is off screen: with bounds 0,0
-        /// to 1920,1080 the point (0,100) returns false and the backup placement is used.
+        /// A point on a left or top edge is on screen, one on a right or bottom edge is not: with
+        /// bounds 0,0 to 1920,1080 the point (0,100) returns true.
         /// </summary>
         bool isOnScreen(Point p)
         {
             foreach (var s in System.Windows.Forms.Screen.AllScreens)
-                if (p.X < s.Bounds.Right && p.X > s.Bounds.Left && p.Y > s.Bounds.Top && p.Y < s.Bounds.Bottom)
+                if (p.X < s.Bounds.Right && p.X >= s.Bounds.Left && p.Y >= s.Bounds.Top && p.Y < s.Bounds.Bottom)
                     return true;
             return false;
         }
@@ -314,17 +317,14 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel
                             // only interested in IPv4
                             if (ip.Address.AddressFamily == AddressFamily.InterNetwork)
                             {
-                                // Gateways are added once per IPv4 address, so an interface with
-                                // two IPv4 addresses lists them twice; gateways are not filtered
-                                // by address family.
                                 infs.Add(new InfoNetworkitem() { Category = netInterface.Name, Name = "IP address", Description = "Interface IPv4 address", Value = ip.Address.ToString() });
                                 infs.Add(new InfoNetworkitem() { Category = netInterface.Name, Name = "Subnet mask", Description = "Interface subnet mask", Value = ip.IPv4Mask.ToString() });
-                                // get default gateways
-                                var prop = netInterface.GetIPProperties();
-                                foreach(var gwa in prop.GatewayAddresses)
-                                    infs.Add(new InfoNetworkitem() { Category = netInterface.Name, Name = "Default gateway", Description = "Interface default gateway", Value = gwa.Address.ToString() });
                             }
                         }
+                        // get default gateways, IPv4 ones once per interface
+                        var prop = netInterface.GetIPProperties();
+                        foreach(var gwa in prop.GatewayAddresses.Where(it => it.Address.AddressFamily == AddressFamily.InterNetwork))
+                            infs.Add(new InfoNetworkitem() { Category = netInterface.Name, Name = "Default gateway", Description = "Interface default gateway", Value = gwa.Address.ToString() });
                     }
                 }
             }
@@ -387,8 +387,10 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel
 
         private void Window_Closing(object sender, CancelEventArgs e)
         {
-            // Ends the discovery loop before the placement is saved.
+            // Ends the discovery loop and detaches its static handlers before the placement is saved.
             THR.Abort();
+            Client.Device.DeviceDiscovered -= Device_DeviceDiscovered;
+            Client.Device.DeviceRemoved -= Device_DeviceRemoved;
             App.Registry.SetValue("Main", WindowPlacement.GetPlacement(this));
         }
 

@@ -61,8 +61,9 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel.Controls
                 }
                 else
                 {
-                    double fwdWidth = (double)(peak * 0.0175m);
-                    double pepWidth = (double)(peakBar * 0.0175m);
+                    // The low range spreads 200 W over the 350 px that the high range gives 2000 W: 1.75 px per watt.
+                    double fwdWidth = (double)(peak * 1.75m);
+                    double pepWidth = (double)(peakBar * 1.75m);
                     peakBlue.Width = fwdWidth;
                     peakOrange.Width = 0;
                     peakRed.Width = 0;

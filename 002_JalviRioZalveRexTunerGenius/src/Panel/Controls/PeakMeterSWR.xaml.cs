@@ -32,6 +32,9 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel.Controls
                     swrText.Content = "---";
                 }
                 else swrText.Content = vswr > 10 ? ">10:1" : vswr.ToString("N2") + ":1";
+                // The bars end before 10:1, and 0 dB (total reflection) gives an infinite ratio,
+                // which no Width takes.
+                vswr = Math.Min(vswr, 10);
 
                 // Above 3:1 the compressed scale is switched in, and large keeps it until
                 // transmission ends.
