@@ -27,7 +27,7 @@ namespace TunerGenius.Tests
 				try
 				{
 					Device.InitDiscover();
-					Device.Discover();
+					Device.Discover(3000);
 				}
 				finally
 				{
