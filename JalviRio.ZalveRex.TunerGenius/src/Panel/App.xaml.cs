@@ -14,7 +14,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel
     /// </summary>
     public partial class App : Application
     {
-        internal static Mutex M { get; set; }
+        internal static Mutex SingleInstance { get; set; }
         internal static string SerialNumber { get; set; }
         internal static bool AutoConnect
         {
@@ -32,7 +32,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel
         public static void Main(params string[] args)
         {
             // Create singleton mutex.
-            try { M = Mutex.OpenExisting("TunerGeniusDesktop"); } catch { M = new Mutex(true, "TunerGeniusDesktop"); }
+            try { SingleInstance = Mutex.OpenExisting("TunerGeniusDesktop"); } catch { SingleInstance = new Mutex(true, "TunerGeniusDesktop"); }
             Registry = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\BRATALIN Signature\Tuner Genius");
 
             // The stored serial number is used only when auto-connect is on.

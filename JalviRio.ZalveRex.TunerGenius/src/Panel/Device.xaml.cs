@@ -131,7 +131,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel
             this.WindowState = WindowState.Minimized;
         }
 
-        private void Button_Click(object sender, RoutedEventArgs e)
+        private void MenuItemConfiguration_Click(object sender, RoutedEventArgs e)
         {
             if (this.CurrentDevice.Status.Status == ConnectStatus.Connected)
             {
@@ -154,7 +154,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel
             }
         }
 
-        private void Button_Click_2(object sender, RoutedEventArgs e)
+        private void MenuItemUpgrade_Click(object sender, RoutedEventArgs e)
         {
             var lastTop = this.Topmost;
             this.Topmost = false;
@@ -166,7 +166,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel
             this.Topmost = lastTop;
         }
 
-        private void Button_Click_3(object sender, RoutedEventArgs e)
+        private void MenuItemTopmost_Click(object sender, RoutedEventArgs e)
         {
             this.Topmost = !this.Topmost;
         }
@@ -190,7 +190,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel
             menuItems[2].IsEnabled = this.CurrentDevice.Status.Status == ConnectStatus.Connected && !this.CurrentDevice.AuthRequired;
         }
 
-        private void Button_Click_4(object sender, RoutedEventArgs e)
+        private void ButtonAbout_Click(object sender, RoutedEventArgs e)
         {
             var lastTop = this.Topmost;
             this.Topmost = false;

@@ -41,7 +41,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel
             this.Close(); 
         }
 
-        private void Button_Click(object sender, RoutedEventArgs e)
+        private void ButtonOK_Click(object sender, RoutedEventArgs e)
         {
             Device.Code = this.txtPassword.Password;
             // Setting DialogResult closes the dialog and returns true.

@@ -26,7 +26,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel
         /// Background thread that runs discovery for the whole life of this window; Window_Closing
         /// aborts it.
         /// </summary>
-        private Thread THR { get; set; }
+        private Thread DiscoveryThread { get; set; }
 
         public Main()
         {
@@ -43,7 +43,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel
             // enable/disable connect button
             devicesLocalListBox.SelectionChanged += (ss, ee) => { btnConnectLocal.IsEnabled = devicesLocalListBox.SelectedIndex > -1; };
             // start discovery
-            THR = new Thread(new ThreadStart(() =>
+            DiscoveryThread = new Thread(new ThreadStart(() =>
             {
                 // Handlers are attached after InitDiscover, so they fire on this thread; that is
                 // why both handlers marshal through the Dispatcher.
@@ -54,7 +54,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel
                     Client.Device.DeviceRemoved += Device_DeviceRemoved;
                     // Each pass calls Discover and then pauses 3 seconds; the loop ends only
                     // through Abort.
-                    while (THR.ThreadState != ThreadState.AbortRequested)
+                    while (DiscoveryThread.ThreadState != ThreadState.AbortRequested)
                     {
                         Client.Device.Discover(1000);
                         Thread.Sleep(3000);
@@ -64,7 +64,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel
                 {
                     // Abort from Window_Closing lands here; the runtime rethrows
                     // ThreadAbortException at the end of this block anyway.
-                    Console.WriteLine(THR.ThreadState);
+                    Console.WriteLine(DiscoveryThread.ThreadState);
                     Console.WriteLine(ex.ExceptionState);
                 }
                 catch (Exception ex)
@@ -72,7 +72,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel
                     this.Dispatcher.Invoke(new Action(() => MessageBox.Show(App.ExtractException(ex), "Discovery", MessageBoxButton.OK, MessageBoxImage.Error)));
                 }
             }));
-            THR.Start();
+            DiscoveryThread.Start();
 
             // Placement needs the window handle, which exists from SourceInitialized on; the saved
             // value "Main" is written in Window_Closing.
@@ -131,7 +131,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel
                 // zero-timeout WaitOne that succeeds; otherwise the device is only listed.
                 if (!string.IsNullOrEmpty(App.SerialNumber))
                     if (dev.SerialNumber == App.SerialNumber)
-                        if (App.AutoConnect && App.M.WaitOne(0, false))
+                        if (App.AutoConnect && App.SingleInstance.WaitOne(0, false))
                         {
                             devicesLocalListBox.SelectedItem = dev;
                             // An incompatible match is selected but not connected.
@@ -213,7 +213,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel
             lblConnect.Foreground = new SolidColorBrush(System.Windows.Media.Color.FromRgb(85, 85, 85));
         }
 
-        private void listBox1_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        private void devicesRemoteListBox_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
             e.Handled = true;
             this.btnConnect.RaiseEvent(new RoutedEventArgs(System.Windows.Controls.Button.ClickEvent));
@@ -353,7 +353,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void Button_Click(object sender, RoutedEventArgs e)
+        private void ButtonRecovery_Click(object sender, RoutedEventArgs e)
         {
             // Recovery does not use discovery; it builds a device for the fixed address and port
             // below. The default answer is No.
@@ -365,13 +365,13 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel
                 new frmUpgrade(new Client.DeviceInfo(Encoding.UTF8.GetBytes("Bootloader").ToArray(), new IPEndPoint(IPAddress.Parse("192.168.1.250"), 9010))).ShowDialog();
         }
 
-        private void MenuItem_Click(object sender, RoutedEventArgs e)
+        private void MenuItemAutoConnect_Click(object sender, RoutedEventArgs e)
         {
             // The checkmark is refreshed from this flag in ContextMenu_Opened.
             App.AutoConnect = !App.AutoConnect;
         }
 
-        private void Button_Click_1(object sender, RoutedEventArgs e)
+        private void ButtonOptions_Click(object sender, RoutedEventArgs e)
         {
             // open menu on options button
             this.optButton.ContextMenu.IsOpen = true;
@@ -388,13 +388,13 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel
         private void Window_Closing(object sender, CancelEventArgs e)
         {
             // Ends the discovery loop and detaches its static handlers before the placement is saved.
-            THR.Abort();
+            DiscoveryThread.Abort();
             Client.Device.DeviceDiscovered -= Device_DeviceDiscovered;
             Client.Device.DeviceRemoved -= Device_DeviceRemoved;
             App.Registry.SetValue("Main", WindowPlacement.GetPlacement(this));
         }
 
-        private void MenuItem_Click_1(object sender, RoutedEventArgs e)
+        private void MenuItemAbout_Click(object sender, RoutedEventArgs e)
         {
             var wnd = new frmAbout();
             wnd.ShowDialog();

@@ -31,7 +31,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel.Controls
         {
             //set 3 or 2 ways stuff
             sliceB.Visibility = App.Device.Is3Way ? Visibility.Hidden : Visibility.Visible;
-            slixe3x1.Visibility = App.Device.Is3Way ? Visibility.Visible : Visibility.Hidden;
+            slice3x1.Visibility = App.Device.Is3Way ? Visibility.Visible : Visibility.Hidden;
 
             Status = status;
             lblName.Content = App.Device?.Name;
@@ -62,7 +62,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel.Controls
 
             sliceA.UpdateStatus(status);
             sliceB.UpdateStatus(status);
-            slixe3x1.UpdateStatus(status);
+            slice3x1.UpdateStatus(status);
 
             relays.UpdateStatus(status);
 
@@ -81,13 +81,13 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel.Controls
             (sender as Border).BorderBrush = Brushes.Gray;
         }
 
-        private void Grid_MouseDown(object sender, MouseButtonEventArgs e)
+        private void GridOperate_MouseDown(object sender, MouseButtonEventArgs e)
         {
             // Toggles from App.Device.Status, not from the snapshot held in Status.
             App.Device.SetOperate(!App.Device.Status.Operate);
         }
 
-        private void SliceA_OnChannelToggle(object sender, RoutedEventArgs e)
+        private void Slice_OnChannelToggle(object sender, RoutedEventArgs e)
         {
             // Both slices share this handler. Tag "B" activates channel 2; any other tag activates
             // channel 1.
@@ -96,13 +96,13 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel.Controls
             var data = App.Device.Activate(letter == "B" ? 2 : 1);
         }
 
-        private void Grid_MouseDown_1(object sender, MouseButtonEventArgs e)
+        private void GridTune_MouseDown(object sender, MouseButtonEventArgs e)
         {
             // The same Autotune call is sent whether the label reads TUNE or STOP.
             var data = App.Device.Autotune();
         }
 
-        private void Grid_MouseDown_2(object sender, MouseButtonEventArgs e)
+        private void GridBypass_MouseDown(object sender, MouseButtonEventArgs e)
         {
             var data = App.Device.SetBypass(!App.Device.Status.Bypass);
         }

@@ -30,7 +30,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel.Controls
             relayC2.DataContext = relayC2;
         }
 
-        private void RelayC1_OnRelaySelect(object sender, RoutedEventArgs e)
+        private void Relay_OnRelaySelect(object sender, RoutedEventArgs e)
         {
             var all = new[] { relayC1, relayL, relayC2 };
             // The needle ignores hit tests, so OriginalSource is the ellipse, whose inherited
@@ -42,7 +42,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel.Controls
             selected.Select();
         }
 
-        private void RelayC1_OnRelayChange(object sender, System.Windows.Input.MouseEventArgs e)
+        private void Relay_OnRelayChange(object sender, System.Windows.Input.MouseEventArgs e)
         {
             var all = new[] { relayC1, relayL, relayC2 }.ToList();
 

@@ -62,7 +62,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel.Controls
             string flex = null;
             BandSource bndSource = 0;
             decimal freq = 0;
-            int antena = 0;
+            int antenna = 0;
             var isAg = false;
             bool isActive = false;
 
@@ -80,7 +80,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel.Controls
                     isActive = status.Active == 1;
                     byp = status.BypassA;
                     bypRx = status.BypassRxA;
-                    antena = status.AntA;
+                    antenna = status.AntA;
                     // Channel A treats any nonzero AG as assigned, while B has an antenna
                     // switch only on the two-radio model, AgType.AG_8x2.
                     isAg = status.AG != 0;
@@ -96,7 +96,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel.Controls
                     isActive = status.Active == 2;
                     byp = status.BypassB;
                     bypRx = status.BypassRxB;
-                    antena = status.AntB;
+                    antenna = status.AntB;
                     isAg = status.AG == AgType.AG_8x2;
 
                     break;
@@ -144,7 +144,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel.Controls
 
             agAnt.Visibility = isAg ? Visibility.Visible : Visibility.Hidden;
             // Antenna 0 means none assigned and shows "/".
-            if (isAg) lblAnt.Content = antena > 0 ? antena.ToString() : "/";
+            if (isAg) lblAnt.Content = antenna > 0 ? antenna.ToString() : "/";
 
         }
 

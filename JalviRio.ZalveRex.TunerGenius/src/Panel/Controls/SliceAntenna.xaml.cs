@@ -40,19 +40,19 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel.Controls
 
         }
 
-        private void Grid_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
+        private void Antenna_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
         {
         }
 
 
-        private void Grid_MouseDown(object sender, MouseButtonEventArgs e)
+        private void Antenna_MouseDown(object sender, MouseButtonEventArgs e)
         {
             // Tag holds the zero-based antenna index (0, 1 or 2) from the XAML; a non-numeric Tag
             // would throw here.
             int num = int.Parse(((Label)sender).Tag.ToString());
             App.Device.SetAntenna(num);
         }
-        private void Grid_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
+        private void Antenna_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
             int num = int.Parse(((Label)sender).Tag.ToString());
         }
