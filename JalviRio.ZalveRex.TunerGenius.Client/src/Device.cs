@@ -755,7 +755,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Client
 			lock(Lock)
 			{
 				SendMessage("save");
-				var response = ReceiveMessage();
+				ReceiveMessage();
 			}
 		}
 
@@ -1169,10 +1169,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Client
 				// Get
 				var localEndPoint = (IPEndPoint)Client.Client.LocalEndPoint;
 
-				ResponseData data;
-
 				var values = new Dictionary<String, String>();
-				values.Clear();
 
 				// Sends this side's local socket address, so the device can deliver the snapshot
 				// to the given port.
@@ -1181,7 +1178,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Client
 
 				SendMessage("snapshot", values);
 
-				data = ReceiveMessage();
+				ReceiveMessage();
 
 				return ((IPEndPoint)Client.Client.RemoteEndPoint).Address;
 			}

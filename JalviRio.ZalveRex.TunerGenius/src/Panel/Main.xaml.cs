@@ -198,7 +198,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel
             App.SerialNumber = null;
             // The new MainWindow is set and shown before this one closes; closing still aborts
             // discovery and saves placement.
-            System.Windows.Application.Current.MainWindow = new Device(device) as Window;
+            System.Windows.Application.Current.MainWindow = new Device(device);
             System.Windows.Application.Current.MainWindow.Show();
             this.Close();
         }
@@ -232,7 +232,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel
             // Remote connections clear the stored serial rather than storing one.
             App.Registry.SetValue("SerialNumber", "");
             App.SerialNumber = null;
-            System.Windows.Application.Current.MainWindow = new Device(new Client.DeviceInfo(device.Name, device.Address, device.Port), device.Code) as Window;
+            System.Windows.Application.Current.MainWindow = new Device(new Client.DeviceInfo(device.Name, device.Address, device.Port), device.Code);
             System.Windows.Application.Current.MainWindow.Show();
             this.Close();
         }
@@ -362,7 +362,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel
                 "Firmware recovery will try to contact TGXL via IP address 192.168.1.250 so please make sure your PC is in the same LAN subnet before roceeding.\n" +
                 "\n" +
                 "Are you sure you want to proceed?", "Firmware recovery", MessageBoxButton.YesNo, MessageBoxImage.Warning, MessageBoxResult.No) == MessageBoxResult.Yes)
-                new frmUpgrade(new Client.DeviceInfo(Encoding.UTF8.GetBytes("Bootloader").ToArray(), new IPEndPoint(IPAddress.Parse("192.168.1.250"), 9010))).ShowDialog();
+                new frmUpgrade(new Client.DeviceInfo(Encoding.UTF8.GetBytes("Bootloader"), new IPEndPoint(IPAddress.Parse("192.168.1.250"), 9010))).ShowDialog();
         }
 
         private void MenuItemAutoConnect_Click(object sender, RoutedEventArgs e)

@@ -93,18 +93,18 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel.Controls
             // channel 1.
             var letter = (sender as Slice).Tag.ToString();
 
-            var data = App.Device.Activate(letter == "B" ? 2 : 1);
+            App.Device.Activate(letter == "B" ? 2 : 1);
         }
 
         private void GridTune_MouseDown(object sender, MouseButtonEventArgs e)
         {
             // The same Autotune call is sent whether the label reads TUNE or STOP.
-            var data = App.Device.Autotune();
+            App.Device.Autotune();
         }
 
         private void GridBypass_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            var data = App.Device.SetBypass(!App.Device.Status.Bypass);
+            App.Device.SetBypass(!App.Device.Status.Bypass);
         }
     }
 }

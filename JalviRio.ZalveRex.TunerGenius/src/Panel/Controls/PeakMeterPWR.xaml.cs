@@ -89,9 +89,7 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel.Controls
         /// </summary>
         static decimal dbmToW(decimal dbm)
         {
-            var result = (decimal)Math.Pow(10, (double)dbm / 10) / 1000;
-
-            return result;
+            return (decimal)Math.Pow(10, (double)dbm / 10) / 1000;
         }
     }
 }

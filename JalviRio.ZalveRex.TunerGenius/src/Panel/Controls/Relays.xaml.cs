@@ -48,11 +48,11 @@ namespace JalviRio.ZalveRex.TunerGenius.Panel.Controls
 
             // OnRelayChange is only raised from the wheel handler, so the args are always wheel
             // args.
-            var mwArgs = (System.Windows.Input.MouseWheelEventArgs)(object)e;
+            var mwArgs = (System.Windows.Input.MouseWheelEventArgs)e;
             var selected = (Relay)((System.Windows.Shapes.Ellipse)e.OriginalSource).DataContext;
             // Index 0, 1, 2 is C1, L, C2. Any wheel delta becomes one step up or down, whatever
             // its size.
-            var data = App.Device.Tune(all.IndexOf(selected), mwArgs.Delta > 0 ? 1 : -1);
+            App.Device.Tune(all.IndexOf(selected), mwArgs.Delta > 0 ? 1 : -1);
         }
 
         private static readonly System.Action EmptyDelegate = delegate () { };
