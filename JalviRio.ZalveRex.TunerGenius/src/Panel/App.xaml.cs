@@ -10,7 +10,7 @@ using JalviRio.ZalveRex.TunerGenius.Client;
 namespace JalviRio.ZalveRex.TunerGenius.Panel
 {
     /// <summary>
-    /// App.xaml 的互動邏輯
+    /// Interaction logic for App.xaml
     /// </summary>
     public partial class App : Application
     {

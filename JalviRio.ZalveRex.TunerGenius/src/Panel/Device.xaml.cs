@@ -12,7 +12,7 @@ using System.Collections.Generic;
 namespace JalviRio.ZalveRex.TunerGenius.Panel
 {
     /// <summary>
-    /// Device.xaml 的互動邏輯
+    /// Interaction logic for Device.xaml
     /// </summary>
     public partial class Device : Window
     {

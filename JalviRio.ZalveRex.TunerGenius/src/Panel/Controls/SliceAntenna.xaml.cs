@@ -7,7 +7,7 @@ using JalviRio.ZalveRex.TunerGenius.Client;
 namespace JalviRio.ZalveRex.TunerGenius.Panel.Controls
 {
     /// <summary>
-    /// Logica di interazione per SliceAntenna.xaml
+    /// Interaction logic for SliceAntenna.xaml
     /// </summary>
     public partial class SliceAntenna : UserControl
     {
